@@ -91,7 +91,7 @@ namespace SilverlightApplication1
             // thickness of 2.
             borderLineStyle.Setters.Add(new Setter(Shape.StrokeDashArrayProperty, "6,1"));
             borderLineStyle.Setters.Add(new Setter(Shape.StrokeThicknessProperty, 2));
-            borderLineStyle.Setters.Add(new Setter(Shape.StrokeProperty, (Brush)new SolidColorBrush(Colors.Red)));
+            borderLineStyle.Setters.Add(new Setter(Shape.StrokeProperty, new SolidColorBrush(Colors.Red)));
 
             lineStyle.Setters.Add(new Setter(LineSeries.BorderLineStyleProperty, borderLineStyle));
 
@@ -135,7 +135,7 @@ namespace SilverlightApplication1
                 style = new Style(typeof(Shape));
                 style.Setters.Add(new Setter(Shape.StrokeDashArrayProperty, "2"));
                 style.Setters.Add(new Setter(Shape.StrokeThicknessProperty, 3));
-                style.Setters.Add(new Setter(Shape.StrokeProperty, (Brush)new SolidColorBrush(Colors.Blue)));
+                style.Setters.Add(new Setter(Shape.StrokeProperty, new SolidColorBrush(Colors.Blue)));
 
             }
             return style;
