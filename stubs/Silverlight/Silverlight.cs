@@ -202,11 +202,7 @@ namespace System.Windows.Shapes
 
 namespace System.Windows.Media
 {
-    public class Brush
-    {
-    }
-
-    public class SolidColorBrush(Color color) : Brush
+    public class SolidColorBrush(Color color)
     {
         public Color Color { get; } = color;
     }
